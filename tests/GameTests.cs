@@ -166,6 +166,7 @@ public class GameTests {
 
 		Engine.Run(1.5f);
 		Assert.Equal(new Vector2(3, 0), velocity(player(1)));
+		Input.SetAxis("Player1_Horizontal", 0);
 		Assert.Equal(Vector2.zero, velocity(rock.gameObject));
 		Assert.True(rock != null);
 
