@@ -99,9 +99,8 @@ namespace UnityEngine {
 
 		public T GetComponentInChildren<T>() {
 			var c = GetComponent<T>();
-			foreach (var child in transform.children)
-				if (c == null)
-					c = child.GetComponentInChildren<T>();
+			for (var i = 0; c == null && i < transform.children.Count; i++)
+				c = transform.children[i].GetComponentInChildren<T>();
 			return c;
 		}
 
