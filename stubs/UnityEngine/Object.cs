@@ -162,7 +162,7 @@ namespace UnityEngine {
 		int frame;
 		double due;
 
-		internal bool ready => Engine.frame > frame && Engine.time + 1e-6 >= due;
+		internal bool ready => Engine.frame > frame && Engine.reached(due);
 
 		internal void step() {
 			done = !routine.MoveNext();
