@@ -65,7 +65,7 @@ public class GameStartManager : MonoBehaviour {
 	/// The start state lasts as long as the prompt label is non-empty. Starting the countdown
 	/// clears it, so further presses are not taken as new starts.
 	/// </summary>
-	public void FixedUpdate() {
+	public void Update() {
 		if (isInStartGameState()) {
 			if (Input.GetButtonDown("Submit")) {
 				startCountdown();
@@ -80,10 +80,12 @@ public class GameStartManager : MonoBehaviour {
 
 	private void startCountdown() {
 		pressToStartLabel.text = string.Empty;
-		countdownRoutine = StartCoroutine(StartCountDown());
+		if (countdownRoutine == null)
+			countdownRoutine = StartCoroutine(StartCountDown());
 	}
 	private void startGameState() {
-		pressToStartLabel.text = pressToStartText;
+		if (countdownRoutine == null)
+			pressToStartLabel.text = pressToStartText;
 	}
 	private void startGame() {
 		var wrapper = FindObjectOfType<Wrapper>();
@@ -113,7 +115,7 @@ public class GameStartManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Clearing the prompt also stops FixedUpdate from accepting start presses.
+	/// Clearing the prompt also stops Update from accepting start presses.
 	/// </summary>
 	private void abort() {
 		if (countdownRoutine != null)

@@ -40,7 +40,7 @@ public class PlayerJoinStatus : MonoBehaviour {
 		setStatus(Status.ABSENT);
 	}
 
-	void FixedUpdate () {
+	void Update () {
 		var currIntVal = (int) status;
 		if (input.GetButtonDown("Fire1"))
 		{

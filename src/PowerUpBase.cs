@@ -21,6 +21,7 @@ public class PowerUpBase : MonoBehaviour
 
     GameObject splash;
     float splashtime = 0.5f;
+    bool splashed = false;
     
     // Start is called before the first frame update
     void Start()
@@ -73,10 +74,11 @@ public class PowerUpBase : MonoBehaviour
             }
         }
 
-        // Past 5.2 units from the object named "Boss", the item splashes. The splash is parented
-        // to it and goes first, and the item lingers 0.1 s longer.
-        if (Vector2.Distance(boss.transform.position, gameObject.transform.position) > 5.2)
+        // Past 5.2 units from the object named "Boss", the item splashes once. The splash is
+        // parented to it and goes first, and the item lingers 0.1 s longer.
+        if (!splashed && Vector2.Distance(boss.transform.position, gameObject.transform.position) > 5.2)
         {
+            splashed = true;
             var lol = Instantiate(splash, transform.position, Quaternion.identity, transform);
             Destroy(lol, splashtime);
             Destroy(gameObject, splashtime + 0.1f);
@@ -99,14 +101,16 @@ public class PowerUpBase : MonoBehaviour
             return;
         }
 
-        // Only a free item can be taken, and only by an empty-handed player. Clearing
-        // pickupSpawned restarts the spawner's timer.
+        // Only a free item can be taken, and only by an empty-handed player. The first pickup
+        // clears pickupSpawned, which restarts the spawner's timer, and the item leaves its spawner.
         if (playerPickingUp == null) {
             var player = col.GetComponent<Player>();
             if (player.getItem() == null) {
                 player.setItem(this);
                 playerPickingUp = player;
-                parent.pickupSpawned = false;
+                if (parent != null)
+                    parent.pickupSpawned = false;
+                parent = null;
                 pickedUp = true;
             }
         }

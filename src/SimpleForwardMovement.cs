@@ -12,10 +12,10 @@ public class SimpleForwardMovement : MonoBehaviour
         body = GetComponent<Rigidbody2D>();
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
-        // Adds a constant push along local up every frame. Needs a Rigidbody2D.
+        // Adds a constant push along local up every physics step. Needs a Rigidbody2D.
         body.AddForce(transform.up * speed);
     }
 }

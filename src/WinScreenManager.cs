@@ -67,7 +67,7 @@ public class WinScreenManager : MonoBehaviour
         StartCoroutine(MainMenu());
     }
 
-    void FixedUpdate()
+    void Update()
     {
         //Selects the button to be pressed.
         if (Input.GetAxis("Player1_Horizontal") < 0 || Input.GetAxis("Player2_Horizontal") < 0 ||
@@ -83,9 +83,10 @@ public class WinScreenManager : MonoBehaviour
             selectedButton = btnMainMenu;
         }
         //If one of the inputs is pressed, it sends the corresponding button to be pressed.
-        if (selectedButton != null)
+        if (selectedButton != null && !clicked)
         {
-            // Fire1 from any player presses the chosen button, but only once one has been picked.
+            // Fire1 from any player presses the chosen button, but only once one has been picked
+            // and nothing has been clicked yet.
             if (Input.GetButtonDown("Player1_Fire1") || Input.GetButtonDown("Player2_Fire1") ||
                 Input.GetButtonDown("Player3_Fire1") || Input.GetButtonDown("Player4_Fire1"))
             {

@@ -65,20 +65,23 @@ public class GameTests {
 		Input.Press("Player2_Fire1");
 		Engine.Step();
 		Input.Press("Submit");
+		Input.Press("Player1_Submit");
 		Engine.Step();
 		Assert.Equal("3", text("Countdown"));
 		Input.Press("Player1_Fire2");
+		Input.Press("Player3_Fire1");
 		Engine.Run(1);
 		Assert.Equal("2", text("Countdown"));
 		Assert.Equal("Player 1 Joined", text("Player1Status"));
+		Assert.Equal("", text("PressToStart"));
 		Engine.Run(1);
 		Assert.Equal("1", text("Countdown"));
 		Engine.Run(1);
 
 		Assert.Equal("Game", scene());
 		var app = find<Wrapper>();
-		Assert.Equal(new[] { 1, 2 }, app.GetComponent<Players>().getPlayers());
-		Assert.Equal(new int?[] { 0, 0, null, null }, new[] { app.player1Score, app.player2Score, app.player3Score, app.player4Score });
+		Assert.Equal(new[] { 1, 2, 3 }, app.GetComponent<Players>().getPlayers());
+		Assert.Equal(new int?[] { 0, 0, 0, null }, new[] { app.player1Score, app.player2Score, app.player3Score, app.player4Score });
 	}
 
 	[Fact]
