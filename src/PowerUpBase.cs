@@ -79,8 +79,8 @@ public class PowerUpBase : MonoBehaviour
         if (!splashed && Vector2.Distance(boss.transform.position, gameObject.transform.position) > 5.2)
         {
             splashed = true;
-            var lol = Instantiate(splash, transform.position, Quaternion.identity, transform);
-            Destroy(lol, splashtime);
+            var splashObject = Instantiate(splash, transform.position, Quaternion.identity, transform);
+            Destroy(splashObject, splashtime);
             Destroy(gameObject, splashtime + 0.1f);
         }
 
