@@ -9,10 +9,10 @@ public class TileSprite : MonoBehaviour
     void Start()
     {
         anim = GetComponent<Animator>();
-        StartCoroutine(ien());
+        StartCoroutine(EnableAnimatorAfterDelay());
     }
 
-    System.Collections.IEnumerator ien()
+    System.Collections.IEnumerator EnableAnimatorAfterDelay()
     {
         // A random 0 to 0.5 s delay starts each tile's animation out of step.
         yield return new WaitForSeconds(Random.Range(0f, 0.5f));
