@@ -20,12 +20,12 @@ public class ShieldScript : MonoBehaviour
     {
     }
 
-    public void setShield(bool b)
+    public void setShield(bool shield)
     {
         // A call made before Start has run is ignored.
         if (sr != null)
         {
-            sr.enabled = b;
+            sr.enabled = shield;
         }
     }
 }
